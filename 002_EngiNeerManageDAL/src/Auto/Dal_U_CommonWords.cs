@@ -1,0 +1,219 @@
+using System;
+using System.Data;
+using System.Text;
+using Microsoft.Practices.EnterpriseLibrary.Data;
+using System.Data.Common;
+using System.Collections.Generic;
+using EngiNeerManage.Model.Auto;
+
+namespace EngiNeerManage.DAL.Auto
+{
+	/// <summary>
+	/// 数据访问类:Dal_U_CommonWords
+	/// </summary>
+	public class Dal_U_CommonWords
+	{
+		public Dal_U_CommonWords()
+		{}
+		#region  BasicMethod
+
+		/// <summary>
+		/// 是否存在该记录
+		/// </summary>
+		public bool Exists(int ID)
+		{
+			Database database = DatabaseFactory.CreateDatabase();
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("select count(1) from U_CommonWords where ID=@ID ");
+			DbCommand dbCommand = database.GetSqlStringCommand(strSql.ToString());
+			database.AddInParameter(dbCommand,"ID",DbType.Int32,ID);
+			int result; 
+			object obj = database.ExecuteScalar(dbCommand);
+			if ((Object.Equals(obj, null)) || (Object.Equals(obj, System.DBNull.Value)))
+			{
+				result = 0;
+			}
+			else
+			{
+				result = int.Parse(obj.ToString());
+			}
+			if (result == 0)
+			{
+				return false;
+			}
+			else
+			{
+				return true;
+			}
+		}
+
+
+		/// <summary>
+		/// 增加一条数据
+		/// </summary>
+		public void Add(EngiNeerManage.Model.Auto.Mod_U_CommonWords model)
+		{
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("insert into U_CommonWords(");
+			strSql.Append("s_id,p_id,SortID,Sitem,SContent,Snote,IsSystem)");
+			strSql.Append(" values (");
+			strSql.Append("@s_id,@p_id,@SortID,@Sitem,@SContent,@Snote,@IsSystem)");
+			Database database = DatabaseFactory.CreateDatabase();
+			DbCommand dbCommand = database.GetSqlStringCommand(strSql.ToString());
+			database.AddInParameter(dbCommand,"s_id",DbType.Int32,model.s_id);
+			database.AddInParameter(dbCommand,"p_id",DbType.Int32,model.p_id);
+			database.AddInParameter(dbCommand,"SortID",DbType.Int32,model.SortID);
+			database.AddInParameter(dbCommand,"Sitem",DbType.AnsiString,model.Sitem);
+			database.AddInParameter(dbCommand,"SContent",DbType.AnsiString,model.SContent);
+			database.AddInParameter(dbCommand,"Snote",DbType.AnsiString,model.Snote);
+			database.AddInParameter(dbCommand,"IsSystem",DbType.Int32,model.IsSystem);
+			database.ExecuteNonQuery(dbCommand);
+		}
+		/// <summary>
+		/// 更新一条数据
+		/// </summary>
+		public void Update(EngiNeerManage.Model.Auto.Mod_U_CommonWords model)
+		{
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("update U_CommonWords set ");
+			strSql.Append("s_id=@s_id,");
+			strSql.Append("p_id=@p_id,");
+			strSql.Append("SortID=@SortID,");
+			strSql.Append("Sitem=@Sitem,");
+			strSql.Append("SContent=@SContent,");
+			strSql.Append("Snote=@Snote,");
+			strSql.Append("IsSystem=@IsSystem");
+			strSql.Append(" where ID=@ID ");
+			Database database = DatabaseFactory.CreateDatabase();
+			DbCommand dbCommand = database.GetSqlStringCommand(strSql.ToString());
+			database.AddInParameter(dbCommand,"ID",DbType.Int32,model.ID);
+			database.AddInParameter(dbCommand,"s_id",DbType.Int32,model.s_id);
+			database.AddInParameter(dbCommand,"p_id",DbType.Int32,model.p_id);
+			database.AddInParameter(dbCommand,"SortID",DbType.Int32,model.SortID);
+			database.AddInParameter(dbCommand,"Sitem",DbType.AnsiString,model.Sitem);
+			database.AddInParameter(dbCommand,"SContent",DbType.AnsiString,model.SContent);
+			database.AddInParameter(dbCommand,"Snote",DbType.AnsiString,model.Snote);
+			database.AddInParameter(dbCommand,"IsSystem",DbType.Int32,model.IsSystem);
+			database.ExecuteNonQuery(dbCommand);
+		}
+
+		/// <summary>
+		/// 删除一条数据
+		/// </summary>
+		public void Delete(int ID)
+		{
+			
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("delete from U_CommonWords ");
+			strSql.Append(" where ID=@ID ");
+			Database database = DatabaseFactory.CreateDatabase();
+			DbCommand dbCommand = database.GetSqlStringCommand(strSql.ToString());
+			database.AddInParameter(dbCommand,"ID",DbType.Int32,ID);
+			database.ExecuteNonQuery(dbCommand);
+		}
+
+
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		public EngiNeerManage.Model.Auto.Mod_U_CommonWords GetModel(int ID)
+		{
+			
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("select ID,s_id,p_id,SortID,Sitem,SContent,Snote,IsSystem from U_CommonWords ");
+			strSql.Append(" where ID=@ID ");
+			Database database = DatabaseFactory.CreateDatabase();
+			DbCommand dbCommand = database.GetSqlStringCommand(strSql.ToString());
+			database.AddInParameter(dbCommand,"ID",DbType.Int32,ID);
+			EngiNeerManage.Model.Auto.Mod_U_CommonWords model=null;
+			using (IDataReader dataReader = database.ExecuteReader(dbCommand))
+			{
+				if(dataReader.Read())
+				{
+					model=ReaderBind(dataReader);
+				}
+			}
+			return model;
+		}
+
+
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public DataSet GetList(string strWhere)
+		{
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("select ID,s_id,p_id,SortID,Sitem,SContent,Snote,IsSystem ");
+			strSql.Append(" FROM U_CommonWords ");
+			if(strWhere.Trim()!="")
+			{
+				strSql.Append(" where "+strWhere);
+			}
+			Database database = DatabaseFactory.CreateDatabase();
+			return database.ExecuteDataSet(CommandType.Text,strSql.ToString());
+		}
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public List<EngiNeerManage.Model.Auto.Mod_U_CommonWords> GetListArray(string strWhere)
+		{
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("select ID,s_id,p_id,SortID,Sitem,SContent,Snote,IsSystem ");
+			strSql.Append(" FROM U_CommonWords ");
+			if(strWhere.Trim()!="")
+			{
+				strSql.Append(" where "+strWhere);
+			}
+			List<EngiNeerManage.Model.Auto.Mod_U_CommonWords> list = new List<EngiNeerManage.Model.Auto.Mod_U_CommonWords>();
+			Database database = DatabaseFactory.CreateDatabase();
+			using (IDataReader dataReader = database.ExecuteReader(CommandType.Text,strSql.ToString()))
+			{
+				while(dataReader.Read())
+				{
+					list.Add(ReaderBind(dataReader));
+				}
+			}
+			return list;
+		}
+
+		/// <summary>
+		/// 从DataReader中读取数据为Model实体对象
+		/// </summary>
+		public EngiNeerManage.Model.Auto.Mod_U_CommonWords ReaderBind(IDataReader dataReader)
+		{
+			EngiNeerManage.Model.Auto.Mod_U_CommonWords model=new EngiNeerManage.Model.Auto.Mod_U_CommonWords();
+			object ojb; 
+			ojb = dataReader["ID"];
+			if(ojb != null && ojb != DBNull.Value)
+			{
+				model.ID=(int)ojb;
+			}
+			ojb = dataReader["s_id"];
+			if(ojb != null && ojb != DBNull.Value)
+			{
+				model.s_id=(int)ojb;
+			}
+			ojb = dataReader["p_id"];
+			if(ojb != null && ojb != DBNull.Value)
+			{
+				model.p_id=(int)ojb;
+			}
+			ojb = dataReader["SortID"];
+			if(ojb != null && ojb != DBNull.Value)
+			{
+				model.SortID=(int)ojb;
+			}
+			model.Sitem=dataReader["Sitem"].ToString();
+			model.SContent=dataReader["SContent"].ToString();
+			model.Snote=dataReader["Snote"].ToString();
+			ojb = dataReader["IsSystem"];
+			if(ojb != null && ojb != DBNull.Value)
+			{
+				model.IsSystem=(int)ojb;
+			}
+			return model;
+		}
+
+		#endregion  BasicMethod
+	}
+}
