@@ -216,9 +216,33 @@ namespace EngiNeerManage.DAL.Biz
             }
         }
 
+        /// <summary>
+        /// 节点升级：s_id 移到其父节点 s_idTo 的同级，取 s_idTo 的 p_id
+        /// </summary>
         public void TreeNode_LevelUp(string strType, int s_id, int s_idTo)
         {
-
+            string sqlTable = "";
+            switch (strType)
+            {
+                case "a":
+                    sqlTable = "U_BaseInfo";
+                    break;
+                case "b":
+                    sqlTable = "U_PingYu";
+                    break;
+                case "d":
+                    sqlTable = "U_TongYong";
+                    break;
+                case "e":
+                    sqlTable = "U_CellTag";
+                    break;
+                default:
+                    return;
+            }
+            string sqlSek = "select p_id from " + sqlTable + " where s_id = @s_idTo";
+            object p_id = SQLHelper.Instance.ExecuteDataSet(sqlSek, CommandType.Text, new string[] { "@s_idTo" }, new object[] { s_idTo }).Tables[0].Rows[0]["p_id"];
+            sqlSek = "Update " + sqlTable + " set p_id = @p_id where SNote = @SNote";
+            SQLHelper.Instance.ExecuteNonQuery(sqlSek, CommandType.Text, new string[] { "@p_id", "@SNote" }, new object[] { p_id, strType + s_id });
         }
 
         public void TreeNode_ReName(string strType, int s_id, string sItem)
@@ -260,7 +284,7 @@ namespace EngiNeerManage.DAL.Biz
             switch (strType)
             {
                 case "a":
-                    sqlSek = "Select * from U_DataLib where PType = 'a'  and PNote = " + s_id + " order by ID";
+                    sqlSek = "Select * from U_DataLib where PType = 'a'  and PNote = 'a" + s_id + "' order by ID";
                     DataTable dt = SQLHelper.Instance.ExecuteDataSet(sqlSek).Tables[0];
                     foreach (DataRow dr in dt.Rows)
                     {
@@ -283,13 +307,13 @@ namespace EngiNeerManage.DAL.Biz
                     string[] delimeterStrings = { "\n" };
                     string[] words = Content.Split(delimeterStrings, System.StringSplitOptions.RemoveEmptyEntries);
                     //删除DataLib表该PNote里所有数据
-                    sqlSek = "Delete from U_DataLib  where  PType = '" + PType + "' And PNote = " + s_id;
+                    sqlSek = "Delete from U_DataLib  where  PType = '" + PType + "' And PNote = '" + PType + s_id + "'";
                     SQLHelper.Instance.ExecuteNonQuery(sqlSek);
 
                     foreach (string s in words)
                     {
                         Mod.PContent = s;
-                        Mod.PNote = s_id.ToString();
+                        Mod.PNote = PType + s_id;
                         Mod.PType = PType;
                         Dal.Add(Mod);
                     }
