@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Data;
-using System.Linq;
 using EngiNeerManage.DAL.Biz;
 using Xunit;
 
@@ -29,12 +27,12 @@ namespace BackEnd.Tests
 
         private static string Nodes(string type, string column)
         {
-            return string.Join(",", TestDb.Rows("select " + column + " from " + Tables[type] + " order by s_id").AsEnumerable().Select(r => r[0].ToString()));
+            return TestDb.Column(TestDb.Rows("select " + column + " from " + Tables[type] + " order by s_id"), column);
         }
 
         private static string Info()
         {
-            return string.Join(",", TestDb.Rows("select PNote from U_DataLib order by ID").AsEnumerable().Select(r => r[0].ToString()));
+            return TestDb.Column(TestDb.Rows("select PNote from U_DataLib order by ID"), "PNote");
         }
 
         [Fact]

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.Linq;
+using System.Reflection;
 using EngiNeerManage.DAL.Auto;
 using EngiNeerManage.Model.Auto;
 using Xunit;
@@ -30,11 +30,12 @@ namespace BackEnd.Tests
             DataSet second = dal.GetList("ID=2");
             Assert.Equal(2, second.Tables[0].Rows[0]["ID"]);
 
-            dynamic model = dal.GetModel(1);
-            model.GetType().GetProperty(field).SetValue(model, "更新");
-            dal.Update(model);
-            Assert.Equal("更新", model.GetType().GetProperty(field).GetValue(dal.GetModel(1)));
-            Assert.Equal(make(2).GetType().GetProperty(field).GetValue(make(2)), model.GetType().GetProperty(field).GetValue(dal.GetModel(2)));
+            object model = dal.GetModel(1);
+            PropertyInfo property = model.GetType().GetProperty(field);
+            property.SetValue(model, "更新");
+            dal.Update((dynamic)model);
+            Assert.Equal("更新", property.GetValue(dal.GetModel(1)));
+            Assert.Equal(property.GetValue(make(2)), property.GetValue(dal.GetModel(2)));
 
             Assert.True(dal.Exists(2));
             dal.Delete(2);
@@ -176,7 +177,7 @@ namespace BackEnd.Tests
             dal.Delete("0101");
             Assert.Empty(TestDb.Rows("select * from FBFX where Code='0101'").Rows);
             dal.DeletePID("1");
-            Assert.Equal("01,3", string.Join(",", TestDb.Rows("select Code from FBFX order by ZID").AsEnumerable().Select(r => r[0])));
+            Assert.Equal("01,3", TestDb.Column(TestDb.Rows("select Code from FBFX order by ZID"), "Code"));
         }
     }
 }

@@ -30,5 +30,11 @@ namespace BackEnd.Tests
         {
             return SQLHelper.Instance.ExecuteDataSet(sql).Tables[0];
         }
+
+        /// <summary>A column's values in row order, joined with commas.</summary>
+        public static string Column(DataTable table, string column)
+        {
+            return string.Join(",", table.AsEnumerable().Select(r => r[column].ToString()));
+        }
     }
 }
