@@ -16,6 +16,7 @@ namespace DBUtility
         private DbConnection dbConnection = null;
         private DbTransaction dbTransation = null;
         private static SQLHelper _instance;
+        private static readonly object instanceLock = new object();
 
         /// <summary>
         /// Created on first read and reused afterwards. The constructor stays public, so separately
@@ -25,8 +26,11 @@ namespace DBUtility
         {
             get
             {
-                if (_instance == null)
-                    _instance = new SQLHelper();
+                lock (instanceLock)
+                {
+                    if (_instance == null)
+                        _instance = new SQLHelper();
+                }
                 return _instance;
             }
         }
@@ -51,8 +55,10 @@ namespace DBUtility
         /// <param name="strDBName"></param>
         public void InitBroker(string strDBName)
         {
-            // Replaces both the database and the connection. Unlike ResumeBroker, this leaves
-            // IsTransation as it is.
+            // Replaces both the database and the connection, closing the old one unless a
+            // transaction is using it. Unlike ResumeBroker, this leaves IsTransation as it is.
+            if (!IsTransation)
+                Close();
             db = DatabaseFactory.CreateDatabase(strDBName);
             dbConnection = db.CreateConnection();
         }
@@ -62,6 +68,8 @@ namespace DBUtility
         /// </summary>
         public void ResumeBroker()
         {
+            if (!IsTransation)
+                Close();
             db = DatabaseFactory.CreateDatabase();
             dbConnection = db.CreateConnection();
             // Clears the flag so later commands are not routed to a transaction begun on the
@@ -338,11 +346,11 @@ namespace DBUtility
             {
                 for (int i = 0; i < sqlParams.Length; i++)
                 {
-                    // A name is bound only if it is non-empty and occurs in strSQL after the first
-                    // character. A name that is missing from the text, or sits at index 0, is
-                    // skipped without an error. When CommandType is StoredProcedure, strSQL is
-                    // only the procedure name, so names rarely match.
-                    if (!string.IsNullOrEmpty(sqlParams[i]) && strSQL.IndexOf(sqlParams[i]) > 0)
+                    // A name is bound only if it is non-empty and, for SQL text, occurs in strSQL
+                    // after the first character. A name that is missing from the text, or sits at
+                    // index 0, is skipped without an error. For a StoredProcedure, strSQL is only
+                    // the procedure name, so every name is bound.
+                    if (!string.IsNullOrEmpty(sqlParams[i]) && (sqlType == CommandType.StoredProcedure || strSQL.IndexOf(sqlParams[i]) > 0))
                     {
                         DbParameter parame = command.CreateParameter();
                         parame.ParameterName = sqlParams[i];

@@ -43,7 +43,8 @@ namespace BackEnd.Tests
                 Plant(type);
                 Assert.Equal(103, tree.TreeNode_Add(type, 1));
                 Assert.Equal(10102, tree.TreeNode_AddChild(type, 101));
-                Assert.Equal(10202, tree.TreeNode_AddChild(type, 102));
+                Assert.Equal(10201, tree.TreeNode_Add(type, 102));
+                Assert.Equal(10201, tree.TreeNode_AddChild(type, 102));
             }
         }
 

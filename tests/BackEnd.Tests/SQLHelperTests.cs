@@ -46,7 +46,7 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void StoredProceduresTakeValuesByPositionOrParameterObjects()
+        public void StoredProceduresTakeValuesByPositionByNameOrAsParameterObjects()
         {
             SQLHelper.Instance.ExecuteNonQuery("drop procedure if exists test_add");
             SQLHelper.Instance.ExecuteNonQuery("create procedure test_add(in pNote varchar(20), in pContent varchar(20)) insert into U_DataLib(PNote,PType,PContent) values (pNote,'p',pContent)");
@@ -68,6 +68,9 @@ namespace BackEnd.Tests
             DataTable rows = SQLHelper.Instance.ExecuteProce("test_get", new object[] { "n" }).Tables[0];
             Assert.Equal(new object[] { "by position", "by object" }, new[] { rows.Rows[0][0], rows.Rows[1][0] });
             Assert.Equal(2, SQLHelper.Instance.ExecuteProce("test_get", new DbParameter[] { new MySqlParameter("pNote", "n") }).Tables[0].Rows.Count);
+
+            SQLHelper.Instance.ExecuteNonQuery("test_add", CommandType.StoredProcedure, new[] { "@pNote", "@pContent" }, new object[] { "n", "by name" });
+            Assert.Equal("by name", SQLHelper.Instance.ExecuteDataSet("test_get", CommandType.StoredProcedure, new[] { "@pNote" }, new object[] { "n" }).Tables[0].Rows[2][0]);
         }
 
         [Fact]

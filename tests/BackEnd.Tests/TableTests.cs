@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Data.Common;
 using System.Reflection;
 using EngiNeerManage.DAL.Auto;
 using EngiNeerManage.Model.Auto;
@@ -141,6 +142,7 @@ namespace BackEnd.Tests
             dal.Update(new Mod_U_DataLib { ID = 1, PContent = "改", PContent2 = "改2", PExplan = null });
             row = dal.GetList("ID=1").Tables[0].Rows[0];
             Assert.Equal(new object[] { "改", "改2", DBNull.Value }, new[] { row["PContent1"], row["PContent2"], row["PExplan"] });
+            Assert.ThrowsAny<DbException>(() => dal.Update(new Mod_U_DataLib { ID = 1, PContent = new string('长', 70000) }));
 
             dal.Delete(1);
             dal.DeleteByPNote("n2");
@@ -169,6 +171,8 @@ namespace BackEnd.Tests
             Assert.Equal(2, dal.GetLastORD(1));
             Assert.Equal("3", dal.GetLastID(1));
             Assert.Equal("0102", dal.GetLastCode(1));
+            Assert.Equal("", dal.GetLastID(4));
+            Assert.Equal("", dal.GetLastCode(4));
             Assert.Equal("1", dal.GetCountNextCode(3));
             Assert.Equal(1, TestDb.Rows("select sele from FBFX where ID=2").Rows[0][0]);
 

@@ -129,7 +129,7 @@ namespace EngiNeerManage.DAL.Auto
             strSql.Append("select top 1 ID from FBFX where PID=@PID order by ID desc");
             DbCommand dbCommand = database.GetSqlStringCommand(strSql.ToString());
             database.AddInParameter(dbCommand, "PID", DbType.Int32, PID);
-            return database.ExecuteScalar(dbCommand).ToString();
+            return Convert.ToString(database.ExecuteScalar(dbCommand));
         }
         public string GetLastCode(int PID)
         {
@@ -138,7 +138,7 @@ namespace EngiNeerManage.DAL.Auto
             strSql.Append("select top 1 Code from FBFX where PID=@PID order by ORD desc");
             DbCommand dbCommand = database.GetSqlStringCommand(strSql.ToString());
             database.AddInParameter(dbCommand, "PID", DbType.Int32, PID);
-            return database.ExecuteScalar(dbCommand).ToString();
+            return Convert.ToString(database.ExecuteScalar(dbCommand));
         }
         public void Update(string Name, int Code)
         {

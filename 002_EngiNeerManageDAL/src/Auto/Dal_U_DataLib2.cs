@@ -60,8 +60,8 @@ namespace EngiNeerManage.DAL.Auto
                 db.ExecuteNonQuery(dbCommand);
             }
             catch (Exception)
-            { 
-            
+            {
+                throw;
             }
         }
 

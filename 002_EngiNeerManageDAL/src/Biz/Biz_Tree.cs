@@ -30,7 +30,7 @@ namespace EngiNeerManage.DAL.Biz
                     break;
             }
             dt = SQLHelper.Instance.ExecuteDataSet(sqlSelect).Tables[0];
-            iNum = Convert.ToInt32(dt.Rows[0][0].ToString());
+            iNum = dt.Rows[0][0].ToString() == "" ? P_id * 100 : Convert.ToInt32(dt.Rows[0][0].ToString());
             iResult = iNum + 1;
             return iResult;
         }
@@ -59,7 +59,7 @@ namespace EngiNeerManage.DAL.Biz
             dt = SQLHelper.Instance.ExecuteDataSet(sqlSelect).Tables[0];
             if (dt.Rows[0][0].ToString() == "")
             {
-                iNum = Convert.ToInt32(P_id) * 100 + 1;
+                iNum = Convert.ToInt32(P_id) * 100;
             }
             else
             {
