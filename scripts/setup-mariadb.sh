@@ -17,5 +17,5 @@ for db in engineermanage engineermanage2; do
     $SUDO mariadb -e "CREATE DATABASE IF NOT EXISTS $db CHARACTER SET utf8mb4;
         CREATE USER IF NOT EXISTS 'engineer'@'localhost' IDENTIFIED BY 'engineer';
         GRANT ALL ON $db.* TO 'engineer'@'localhost';"
-    $SUDO mariadb "$db" < 002_EngiNeerManageDAL/schema.sql
+    $SUDO mariadb "$db" < EngiNeerManage.DAL/schema.sql
 done
