@@ -18,7 +18,6 @@ namespace EngiNeerManage.DAL.Biz
         /// <returns></returns>
         public DataTable Get_TreeLoad(string strType)
         {
-            DataTable dt = new DataTable();
             string strSQL = "";
             #region  加载树数据选择
             if (strType == "1")
@@ -50,8 +49,7 @@ namespace EngiNeerManage.DAL.Biz
                 strSQL = "select * from U_CommonFangAn  order by SortID";
             }
             #endregion
-            dt = SQLHelper.Instance.ExecuteDataSet(strSQL).Tables[0];
-            return dt;
+            return SQLHelper.Instance.ExecuteDataSet(strSQL).Tables[0];
         }
         /// <summary>
         /// 工程提取-项目
@@ -59,9 +57,7 @@ namespace EngiNeerManage.DAL.Biz
         public DataTable Get_TreeItems(string type)
         {
             string strSQL = "select * from U_DataLib  where PType='" + EscapeSql(type) + "'";
-            DataTable dt = new DataTable();
-            dt = SQLHelper.Instance.ExecuteDataSet(strSQL).Tables[0];
-            return dt;
+            return SQLHelper.Instance.ExecuteDataSet(strSQL).Tables[0];
         }
         /// <summary>
         /// 工程提取-项目
@@ -69,9 +65,7 @@ namespace EngiNeerManage.DAL.Biz
         public DataTable Get_TreeItems(string type, string pnote)
         {
             string strSQL = "select * from U_DataLib  where  PNote='" + EscapeSql(pnote) + "'";
-            DataTable dt = new DataTable();
-            dt = SQLHelper.Instance.ExecuteDataSet(strSQL).Tables[0];
-            return dt;
+            return SQLHelper.Instance.ExecuteDataSet(strSQL).Tables[0];
 
         }
         /// <summary>
@@ -80,9 +74,7 @@ namespace EngiNeerManage.DAL.Biz
         public DataTable Get_TreeItems2(string type, string pnote)
         {
             string strSQL = "select * from U_DataLib2  where  PNote='" + EscapeSql(pnote) + "'";
-            DataTable dt = new DataTable();
-            dt = SQLHelper.Instance.ExecuteDataSet(strSQL).Tables[0];
-            return dt;
+            return SQLHelper.Instance.ExecuteDataSet(strSQL).Tables[0];
 
         }
         /// <summary>
@@ -92,17 +84,14 @@ namespace EngiNeerManage.DAL.Biz
         public DataTable GetFBFXTreeLoad()
         {
             string strSQL = "select * from FBFX order by ord,code";
-            DataTable dt = new DataTable();
-            dt = SQLHelper.Instance.ExecuteDataSet(strSQL).Tables[0];
-            return dt;
+            return SQLHelper.Instance.ExecuteDataSet(strSQL).Tables[0];
         }
         public string GetFBFXNameByCode(string sCode)
         {
             string strR = "";
             StringBuilder sb = new StringBuilder();
             sb.Append("select Name from FBFX where Code='" + EscapeSql(sCode) + "' ");
-            DataTable dt = new DataTable();
-            dt = SQLHelper.Instance.ExecuteDataSet(sb.ToString()).Tables[0];
+            DataTable dt = SQLHelper.Instance.ExecuteDataSet(sb.ToString()).Tables[0];
             if(dt.Rows.Count >0)
             {
                 strR = dt.Rows[0][0].ToString();
@@ -117,11 +106,8 @@ namespace EngiNeerManage.DAL.Biz
         /// <returns></returns>
         public DataTable GetLinkData()
         {
-            string strSQL = "";
-            strSQL += "select * from U_BaseInfo  order by SortID";
-            DataTable dt = new DataTable();
-            dt = SQLHelper.Instance.ExecuteDataSet(strSQL.ToString()).Tables[0];
-            return dt;
+            string strSQL = "select * from U_BaseInfo  order by SortID";
+            return SQLHelper.Instance.ExecuteDataSet(strSQL).Tables[0];
         }
         /// <summary>
         /// 链接器 专用 访问常用系统变量的的类型、语句内容等 
@@ -133,9 +119,7 @@ namespace EngiNeerManage.DAL.Biz
             strSQL += " select * from U_TongYong";
             strSQL += " Union select * from U_CommonWords";
             strSQL += " Union select * from U_CommonFangAn  order by SortID";
-            DataTable dt = new DataTable();
-            dt = SQLHelper.Instance.ExecuteDataSet(strSQL.ToString()).Tables[0];
-            return dt;
+            return SQLHelper.Instance.ExecuteDataSet(strSQL).Tables[0];
         }
 
         private static string EscapeSql(string value)
