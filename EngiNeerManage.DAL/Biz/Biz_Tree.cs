@@ -9,7 +9,6 @@ namespace EngiNeerManage.DAL.Biz
     {
         public int TreeNode_Add(string strType, int P_id)
         {
-            int iResult = 0;
             string sqlSelect = "";
             DataTable dt;
             int iNum;
@@ -31,13 +30,11 @@ namespace EngiNeerManage.DAL.Biz
             }
             dt = SQLHelper.Instance.ExecuteDataSet(sqlSelect).Tables[0];
             iNum = dt.Rows[0][0].ToString() == "" ? P_id * 100 : Convert.ToInt32(dt.Rows[0][0].ToString());
-            iResult = iNum + 1;
-            return iResult;
+            return iNum + 1;
         }
 
         public int TreeNode_AddChild(string strType, int P_id)
         {
-            int iResult = 0;
             string sqlSelect = "";
             int iNum = 0;
             DataTable dt;
@@ -59,15 +56,14 @@ namespace EngiNeerManage.DAL.Biz
             dt = SQLHelper.Instance.ExecuteDataSet(sqlSelect).Tables[0];
             if (dt.Rows[0][0].ToString() == "")
             {
-                iNum = Convert.ToInt32(P_id) * 100;
+                iNum = P_id * 100;
             }
             else
             {
                 iNum = Convert.ToInt32(dt.Rows[0][0].ToString());
 
             }
-            iResult = iNum + 1;
-            return iResult;
+            return iNum + 1;
         }
 
         public void TreeNode_Delete(string strType, int s_id)
@@ -85,7 +81,7 @@ namespace EngiNeerManage.DAL.Biz
                         SQLHelper.Instance.ExecuteNonQuery(sqlSek);
                         sqlSek = "select * from  U_BaseInfo where P_ID = " + s_id;
                         ds = SQLHelper.Instance.ExecuteDataSet(sqlSek);
-                        if (ds.Tables[0].Rows.Count > 0 || ds.Tables[0] == null)
+                        if (ds.Tables[0].Rows.Count > 0)
                         {
                             foreach (DataRow dr in ds.Tables[0].Rows)
                             {
@@ -105,7 +101,7 @@ namespace EngiNeerManage.DAL.Biz
                         SQLHelper.Instance.ExecuteNonQuery(sqlSek);
                         sqlSek = "select * from  U_PingYu where P_ID = " + s_id;
                         ds = SQLHelper.Instance.ExecuteDataSet(sqlSek);
-                        if (ds.Tables[0].Rows.Count > 0 || ds.Tables[0] == null)
+                        if (ds.Tables[0].Rows.Count > 0)
                         {
                             foreach (DataRow dr in ds.Tables[0].Rows)
                             {
@@ -125,7 +121,7 @@ namespace EngiNeerManage.DAL.Biz
                         SQLHelper.Instance.ExecuteNonQuery(sqlSek);
                         sqlSek = "select * from  U_TongYong where P_ID = " + s_id;
                         ds = SQLHelper.Instance.ExecuteDataSet(sqlSek);
-                        if (ds.Tables[0].Rows.Count > 0 || ds.Tables[0] == null)
+                        if (ds.Tables[0].Rows.Count > 0)
                         {
                             foreach (DataRow dr in ds.Tables[0].Rows)
                             {
@@ -145,7 +141,7 @@ namespace EngiNeerManage.DAL.Biz
                         SQLHelper.Instance.ExecuteNonQuery(sqlSek);
                         sqlSek = "select * from  U_CellTag where P_ID = " + s_id;
                         ds = SQLHelper.Instance.ExecuteDataSet(sqlSek);
-                        if (ds.Tables[0].Rows.Count > 0 || ds.Tables[0] == null)
+                        if (ds.Tables[0].Rows.Count > 0)
                         {
                             foreach (DataRow dr in ds.Tables[0].Rows)
                             {
