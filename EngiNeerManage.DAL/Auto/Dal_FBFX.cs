@@ -23,8 +23,7 @@ namespace EngiNeerManage.DAL.Auto
             strSql.Append("select Code from FBFX where ID=@pID");
             DbCommand dbCommand = database.GetSqlStringCommand(strSql.ToString());
             database.AddInParameter(dbCommand, "pID", DbType.Int32, pID);
-            object obj = database.ExecuteScalar(dbCommand);
-            return obj;
+            return database.ExecuteScalar(dbCommand);
         }
         public object CountPID(int pID)
         {
@@ -33,8 +32,7 @@ namespace EngiNeerManage.DAL.Auto
             strSql.Append("select Count(*) from FBFX where PID=@pID");
             DbCommand dbCommand = database.GetSqlStringCommand(strSql.ToString());
             database.AddInParameter(dbCommand, "PID", DbType.Int32, pID);
-            object obj = database.ExecuteScalar(dbCommand);
-            return obj;
+            return database.ExecuteScalar(dbCommand);
         }
 
         /// <summary>
@@ -79,8 +77,7 @@ namespace EngiNeerManage.DAL.Auto
             database.AddInParameter(dbCommand, "FXSL", DbType.Int32, model.FXSL);
             database.AddInParameter(dbCommand, "sele", DbType.Int32, model.sele);
             database.ExecuteNonQuery(dbCommand);
-            int LastZid = Convert.ToInt32(database.GetParameterValue(dbCommand, "ID"));
-            return LastZid;
+            return Convert.ToInt32(database.GetParameterValue(dbCommand, "ID"));
         }
         public void Delete(string Code)
         {
@@ -109,8 +106,7 @@ namespace EngiNeerManage.DAL.Auto
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select top 1 ZID from FBFX order by ZID desc");
             DbCommand dbCommand = database.GetSqlStringCommand(strSql.ToString());
-            object obj = database.ExecuteScalar(dbCommand);
-            return obj;
+            return database.ExecuteScalar(dbCommand);
         }
         public object GetLastORD(int PID)
         {
@@ -119,8 +115,7 @@ namespace EngiNeerManage.DAL.Auto
             strSql.Append("select top 1 ORD from FBFX where PID=@PID order by ORD desc");
             DbCommand dbCommand = database.GetSqlStringCommand(strSql.ToString());
             database.AddInParameter(dbCommand, "PID", DbType.Int32, PID);
-            object obj = database.ExecuteScalar(dbCommand);
-            return obj;
+            return database.ExecuteScalar(dbCommand);
         }
         public string GetLastID(int PID)
         {

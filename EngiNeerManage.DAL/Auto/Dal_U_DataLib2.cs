@@ -13,8 +13,7 @@ namespace EngiNeerManage.DAL.Auto
         public string GetMaxID()
         {
             Microsoft.Practices.EnterpriseLibrary.Data.Database db = Microsoft.Practices.EnterpriseLibrary.Data.DatabaseFactory.CreateDatabase();
-            string cmdresult = db.ExecuteScalar(CommandType.Text, "select  MAX(ID) from U_DataLib2").ToString();
-            return cmdresult;
+            return db.ExecuteScalar(CommandType.Text, "select  MAX(ID) from U_DataLib2").ToString();
         }
 
         /// <summary>
@@ -42,27 +41,20 @@ namespace EngiNeerManage.DAL.Auto
         /// </summary>
         public void Update(EngiNeerManage.Model.Auto.Mod_U_DataLib model)
         {
-            try
-            {
-                System.Text.StringBuilder strSql = new System.Text.StringBuilder();
-                strSql.Append("update U_DataLib2 set ");
-                strSql.Append("PContent1=@PContent1, ");
-                strSql.Append("PContent2=@PContent2, ");
-                strSql.Append("PExplan=@PExplan ");
-                strSql.Append("where ID=@ID ");
+            System.Text.StringBuilder strSql = new System.Text.StringBuilder();
+            strSql.Append("update U_DataLib2 set ");
+            strSql.Append("PContent1=@PContent1, ");
+            strSql.Append("PContent2=@PContent2, ");
+            strSql.Append("PExplan=@PExplan ");
+            strSql.Append("where ID=@ID ");
 
-                Microsoft.Practices.EnterpriseLibrary.Data.Database db = Microsoft.Practices.EnterpriseLibrary.Data.DatabaseFactory.CreateDatabase();
-                System.Data.Common.DbCommand dbCommand = db.GetSqlStringCommand(strSql.ToString());
-                db.AddInParameter(dbCommand, "PContent1", System.Data.DbType.AnsiString, model.PContent);
-                db.AddInParameter(dbCommand, "PContent2", System.Data.DbType.AnsiString, model.PContent2);
-                db.AddInParameter(dbCommand, "PExplan", System.Data.DbType.AnsiString, model.PExplan);
-                db.AddInParameter(dbCommand, "ID", System.Data.DbType.Int32, model.ID);
-                db.ExecuteNonQuery(dbCommand);
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            Microsoft.Practices.EnterpriseLibrary.Data.Database db = Microsoft.Practices.EnterpriseLibrary.Data.DatabaseFactory.CreateDatabase();
+            System.Data.Common.DbCommand dbCommand = db.GetSqlStringCommand(strSql.ToString());
+            db.AddInParameter(dbCommand, "PContent1", System.Data.DbType.AnsiString, model.PContent);
+            db.AddInParameter(dbCommand, "PContent2", System.Data.DbType.AnsiString, model.PContent2);
+            db.AddInParameter(dbCommand, "PExplan", System.Data.DbType.AnsiString, model.PExplan);
+            db.AddInParameter(dbCommand, "ID", System.Data.DbType.Int32, model.ID);
+            db.ExecuteNonQuery(dbCommand);
         }
 
         /// <summary>

@@ -116,7 +116,6 @@ namespace EngiNeerManage.DAL.Auto
 			
 			db.AddInParameter(dbCommand, "ID", DbType.Int32,ID);
 			
-			EngiNeerManage.Model.Auto.Mod_U_ProjectOpen model=null;
 			using (IDataReader dataReader = db.ExecuteReader(dbCommand))
 			{
 				if(dataReader.Read())
@@ -124,7 +123,7 @@ namespace EngiNeerManage.DAL.Auto
 					return ReaderBind(dataReader);
 				}
 			}
-			return model;
+			return null;
 		}
 
 		/// <summary>
@@ -162,8 +161,7 @@ namespace EngiNeerManage.DAL.Auto
 			{
                 while(dataReader.Read())
 				{
-                    EngiNeerManage.Model.Auto.Mod_U_ProjectOpen _Mod = ReaderBind(dataReader);
-                    li.Add(_Mod);
+                    li.Add(ReaderBind(dataReader));
 				}
 				
 			}

@@ -128,7 +128,6 @@ namespace EngiNeerManage.DAL.Auto
 			
 			db.AddInParameter(dbCommand, "ID", DbType.Int32,ID);
 			
-			EngiNeerManage.Model.Auto.Mod_U_TongYong model=null;
 			using (IDataReader dataReader = db.ExecuteReader(dbCommand))
 			{
 				if(dataReader.Read())
@@ -136,7 +135,7 @@ namespace EngiNeerManage.DAL.Auto
 					return ReaderBind(dataReader);
 				}
 			}
-			return model;
+			return null;
 		}
 
 		/// <summary>
@@ -174,8 +173,7 @@ namespace EngiNeerManage.DAL.Auto
 			{
                 while(dataReader.Read())
 				{
-                    EngiNeerManage.Model.Auto.Mod_U_TongYong _Mod = ReaderBind(dataReader);
-                    li.Add(_Mod);
+                    li.Add(ReaderBind(dataReader));
 				}
 				
 			}
