@@ -135,11 +135,11 @@ namespace DBUtility
         /// <summary>
         /// Unlike the overload above, this does nothing when no connection exists yet.
         /// </summary>
-        public void BeginTransaction(System.Data.IsolationLevel strIsolationLevel)
+        public void BeginTransaction(System.Data.IsolationLevel isolationLevel)
         {
             if (dbConnection != null)
             {
-                dbTransation = dbConnection.BeginTransaction(strIsolationLevel);
+                dbTransation = dbConnection.BeginTransaction(isolationLevel);
                 IsTransation = true;
             }
         }
@@ -421,7 +421,7 @@ namespace DBUtility
                         case "OLEDB":
                             for (int i = 0; i < sqlParams.Length; i++)
                             {
-                                param = sqlParams[i].ToString();
+                                param = sqlParams[i];
                                 paramF = param.Substring(0, 1);
                                 paramS = param.Substring(1);
                                 switch (paramF)
@@ -448,7 +448,7 @@ namespace DBUtility
                         case "SQLSERVER":
                             for (int i = 0; i < sqlParams.Length; i++)
                             {
-                                param = sqlParams[i].ToString();
+                                param = sqlParams[i];
                                 paramF = param.Substring(0, 1);
                                 paramS = param.Substring(1);
                                 switch (paramF)
@@ -472,7 +472,7 @@ namespace DBUtility
                         case "DB2":
                             for (int i = 0; i < sqlParams.Length; i++)
                             {
-                                param = sqlParams[i].ToString();
+                                param = sqlParams[i];
                                 paramF = param.Substring(0, 1);
                                 paramS = param.Substring(1);
                                 switch (paramF)
@@ -497,7 +497,7 @@ namespace DBUtility
                         case "ORACLE":
                             for (int i = 0; i < sqlParams.Length; i++)
                             {
-                                param = sqlParams[i].ToString();
+                                param = sqlParams[i];
                                 paramF = param.Substring(0, 1);
                                 paramS = param.Substring(1);
                                 switch (paramF)
@@ -523,7 +523,7 @@ namespace DBUtility
                         case "ORA":
                             for (int i = 0; i < sqlParams.Length; i++)
                             {
-                                param = sqlParams[i].ToString();
+                                param = sqlParams[i];
                                 paramF = param.Substring(0, 1);
                                 paramS = param.Substring(1);
                                 switch (paramF)
